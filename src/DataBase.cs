@@ -1,0 +1,351 @@
+using System;
+using System.Net;
+using System.Collections;
+namespace DataLib
+{
+    public class DataBase
+    {
+        public static Contacts C = new Contacts();
+        private static string WikiSource;
+        public static string VHFirstName;
+        public static string VHLastName;
+        public static string FirstName;
+        public static string LastName;
+        public static string Email;
+        public static string EmailPass;
+
+        /// <summary>
+        /// Stores the page source in WikiSource for a later GetInfoFromWikipedia call, so this must
+        /// run first. Note that the page is downloaded twice.
+        /// </summary>
+        public static string GetImageFromWikipedia(string Input)
+        {
+            
+            WikiSource = getWikiSource(UpCaseWords(Input));
+            return GetImageURL(getWikiSource(UpCaseWords(Input)));
+
+        }
+
+        /// <summary>
+        /// Scans anchors in order and takes the first src=" value after each one. It skips known
+        /// icon images by clearing URL and moving on to the next anchor, then prefixes "http:" to
+        /// the protocol-relative result.
+        /// </summary>
+        private static string GetImageURL(string input)
+        {
+            if (input == "Error")
+            {
+                return "Error";
+            }
+            int Aindex1 = 0;
+            int Aindex2 = 0;
+            string URL = "";
+            char[] Wikicon = input.ToCharArray();
+            while (true)
+            {
+                for (Aindex2 = 0; Aindex2 < Wikicon.Length; Aindex2++)
+                {
+                    if (Wikicon[Aindex2] == '<' && Wikicon[Aindex2 + 1] == 'a')
+                    {
+                        // An anchor at the position found last time is passed over, so each pass
+                        // of the outer loop advances to a later anchor.
+                        if (Aindex2 == Aindex1)
+                        {
+                            continue;
+                        }
+                        else
+                        {
+                            Aindex1 = Aindex2;
+                            break;
+                        }
+                    }
+
+                }
+                int index3 = 0;
+
+                for (index3 = Aindex2; index3 < input.Length; index3++)
+                {
+
+                    if (Wikicon[index3] == 's' && Wikicon[index3 + 1] == 'r' && Wikicon[index3 + 2] == 'c' && Wikicon[index3 + 3] == '=' && Wikicon[index3 + 4] == '"')
+                    {
+                        break;
+                    }
+                }
+                // Skips the five characters of src=" so copying starts at the URL itself.
+                index3 += 5;
+                
+                do
+                {
+                    URL = URL + input[index3];
+                    index3++;
+
+                    if (index3 > input.Length)
+                    {
+                        break;
+                    }
+
+                }
+                while (input[index3] != '"');
+
+                if (URL == "//upload.wikimedia.org/wikipedia/commons/thumb/f/fc/Padlock-silver.svg/20px-Padlock-silver.svg.png" ||
+                    URL == "//upload.wikimedia.org/wikipedia/en/thumb/9/99/Question_book-new.svg/50px-Question_book-new.svg.png" ||
+                    URL == "//upload.wikimedia.org/wikipedia/en/f/f4/Ambox_content.png" ||
+                    URL == "//upload.wikimedia.org/wikipedia/en/thumb/e/e7/Cscr-featured.svg/15px-Cscr-featured.svg.png" ||
+                    URL == "//upload.wikimedia.org/wikipedia/commons/thumb/a/a2/Farsi.svg/40px-Farsi.svg.png")
+                    URL = "";
+                else break;
+            }            
+            return "http:"+URL;
+        }
+
+        /// <summary>
+        /// Spaces become underscores to form the article path, so "New York" becomes "New_York".
+        /// </summary>
+        private static string getWikiSource(string Subject)
+        {
+            string st = "";
+            char[] common = Subject.ToCharArray();
+            for (int i = 0; i < common.Length; i++)
+            {
+                if(common[i] == ' ')
+                {
+                    st = st + '_';
+                }
+                else
+                {
+                    st = st + common[i];
+                }
+            }
+            string result = getPageSource("http://en.wikipedia.org/wiki/" + st);
+            // Maps the download failure text to "Error", which GetImageURL checks for.
+            if (result == "Sorry an error occurred")
+                return "Error";
+            else
+                return result;
+        }
+
+        /// <summary>
+        /// Any exception during download is turned into a fixed message rather than thrown.
+        /// </summary>
+        private static string getPageSource(string URL)
+        {
+            try
+            {
+                WebClient client = new WebClient();
+                string source = client.DownloadString(URL);
+                client.Dispose();
+                return source;
+            }
+            catch
+            {
+                return "Sorry an error occurred";
+            }
+        }
+
+        /// <summary>
+        /// Ignores its argument and reads the page cached by GetImageFromWikipedia.
+        /// </summary>
+        public static string GetInfoFromWikipedia(string Input)
+        {
+            return Convert(WikiSource);
+        }
+
+        /// <summary>
+        /// Starts at the first "&lt;p&gt;" and copies text while skipping [..] references, &amp;..;
+        /// entities and &lt;..&gt; tags. It keeps going until more than 100 characters are
+        /// collected and a '.' is reached, or the input ends.
+        /// </summary>
+        private static string Convert(string input)
+        {
+            string URL = "";
+            int index;
+            char[] Wikicon = input.ToCharArray();
+            for (index = 0; index < Wikicon.Length; index++)
+            {
+                if (Wikicon[index] == '<' && Wikicon[index + 1] == 'p' && Wikicon[index + 2] == '>')
+                {
+                    break;
+                }
+            }
+            
+            for (int i = index; URL.Length <= 100 || Wikicon[i] != '.'; )
+            {
+                if (i >= input.Length)
+                {
+                    break;
+                }
+
+                if (Wikicon[i] == '[')
+                {
+                    while (Wikicon[i] != ']')
+                    {
+                        i++;
+                        if (i >= Wikicon.Length)
+                        {
+                            break;
+                        }
+                    }
+                    i++;
+                    if (i >= Wikicon.Length)
+                    {
+                        break;
+                    }
+                }
+                else if (Wikicon[i] == '&')
+                {
+                    while (Wikicon[i] != ';')
+                    {
+                        i++;
+                        if (i >= Wikicon.Length)
+                        {
+                            break;
+                        }
+                    }
+                    i++;
+                    if (i >= Wikicon.Length)
+                    {
+                        break;
+                    }
+                }
+                else if (Wikicon[i] == '<')
+                {
+                    while (Wikicon[i] != '>')
+                    {
+                        i++;
+                        if (i >= Wikicon.Length)
+                        {
+                            break;
+                        }
+                    }
+                    i++;
+                    if (i >= Wikicon.Length)
+                    {
+                        break;
+                    }
+                }
+                else
+                {
+                    URL = URL + Wikicon[i];
+                    i++;
+                    if (i >= Wikicon.Length)
+                    {
+                        break;
+                    }
+                }
+            }
+            return URL;
+        }
+
+        private static string ToStringFromChar(char[] input)
+        {
+            string output = "";
+            for (int i = 0; i < input.Length; i++)
+            {
+                output = output + input[i];
+            }
+            return output;
+        }
+
+        /// <summary>
+        /// Capitalises the first letter of each word from AddWord and rejoins them with single
+        /// spaces, so "new york" becomes "New York". An empty word has no first character to read.
+        /// </summary>
+        private static string UpCaseWords(string Input)
+        {
+            string RESULT = "";
+            string[] strArr = Strings.AddWord(Input.ToCharArray());
+            for (int i = 0; i < strArr.Length - 1; i++)
+            {
+                char[] ch = strArr[i].ToCharArray();
+                if (char.IsLower(ch[0]))
+                {
+                    ch[0] = char.ToUpper(ch[0]);
+                    strArr[i] = ToStringFromChar(ch);
+                    RESULT += strArr[i] + ' ';
+                }
+                else
+                {
+                    strArr[i] = ToStringFromChar(ch);
+                    RESULT += strArr[i] + ' ';
+                }
+            }
+            char[] ch2 = strArr[strArr.Length - 1].ToCharArray();
+            if (char.IsLower(ch2[0]))
+            {
+                ch2[0] = char.ToUpper(ch2[0]);
+                strArr[strArr.Length - 1] = ToStringFromChar(ch2);
+
+                RESULT += strArr[strArr.Length - 1];
+            }
+            else
+            {
+                strArr[strArr.Length - 1] = ToStringFromChar(ch2);
+                RESULT += strArr[strArr.Length - 1];
+            }
+            return RESULT;
+        }
+
+        /// <summary>
+        /// The answers are rebuilt on every call so the name reflects the current VHFirstName.
+        /// Unknown keys get a fixed apology.
+        /// </summary>
+        public static string GetVHInfo(string input)
+        {
+            Hashtable MyVHshit = new Hashtable();
+            MyVHshit.Add("name", "My name is "+ VHFirstName);
+            MyVHshit.Add("age", "Cant tell you Its personal");
+            MyVHshit.Add("job", "My job is talk with people");
+            MyVHshit.Add("interest", "I like to entertain peoples");
+            MyVHshit.Add("gender", "I am female");
+            MyVHshit.Add("sex", "I am female");
+            MyVHshit.Add("source", "My source is closed");
+
+            if ((string)MyVHshit[input] != null)
+            {
+                return (string)MyVHshit[input];
+            }
+            else
+                return "I dont know the meaning of your sentence Sorry";
+        }
+
+        /// <summary>
+        /// A missing key returns null rather than throwing, so the catch message is not returned
+        /// for unknown keys.
+        /// </summary>
+        public static string GetVHFavorite(string input)
+        {
+            Hashtable MyVHFavorite = new Hashtable();
+            MyVHFavorite.Add("food", "My favorite food is bolts");
+
+            try
+            {
+                return (string)MyVHFavorite[input];
+            }
+            catch
+            {
+                return "I dont know the meaning of " + input;
+            }finally{}
+        }
+
+        /// <summary>
+        /// Times are read when the call is made. "clock" uses the short time format, "time" the
+        /// long one, and both follow the current culture.
+        /// </summary>
+        public static string GetPCInfo(string input)
+        {
+            Hashtable MyPCshit = new Hashtable();
+            MyPCshit.Add("clock", "It's " + DateTime.Now.ToShortTimeString());
+            MyPCshit.Add("time", "It's " + DateTime.Now.ToLongTimeString());
+            MyPCshit.Add("date", "Today is " + DateTime.Now.ToShortDateString());
+            MyPCshit.Add("full date", "Today is " + DateTime.Now.ToLongDateString());
+            MyPCshit.Add("source", "My source is closed");
+
+            if ((string)MyPCshit[input] != null)
+            {
+                return (string)MyPCshit[input];
+            }
+            else
+                return "I dont know the meaning of your sentence Sorry";
+        }
+    }
+}
