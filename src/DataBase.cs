@@ -43,7 +43,7 @@ namespace DataLib
             char[] Wikicon = input.ToCharArray();
             while (true)
             {
-                for (Aindex2 = 0; Aindex2 < Wikicon.Length; Aindex2++)
+                for (Aindex2 = Aindex1; Aindex2 < Wikicon.Length; Aindex2++)
                 {
                     if (Wikicon[Aindex2] == '<' && Wikicon[Aindex2 + 1] == 'a')
                     {
