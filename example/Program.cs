@@ -5,17 +5,25 @@ namespace Example
 {
     /// <summary>
     /// Uses DataLib as its host program would: says each sentence on the command line to the bot,
-    /// keeps a contact in the book and its file, and answers about itself and the clock.
+    /// keeps a contact in the book and its file, answers about itself and the clock, and looks up
+    /// on Wikipedia the subject given after --wiki.
     /// </summary>
     public class Program
     {
         public static void Main(string[] args)
         {
             DataBase.VHFirstName = "Alice";
-            foreach (string sentence in args)
+            for (int i = 0; i < args.Length; i++)
             {
-                Console.WriteLine("> " + sentence);
-                Console.WriteLine(AliceBot.GetAnswer(sentence));
+                if (args[i] == "--wiki" && i + 1 < args.Length)
+                {
+                    i++;
+                    Console.WriteLine("Wikipedia picture of " + args[i] + ": " + DataBase.GetImageFromWikipedia(args[i]));
+                    Console.WriteLine(DataBase.GetInfoFromWikipedia(args[i]));
+                    continue;
+                }
+                Console.WriteLine("> " + args[i]);
+                Console.WriteLine(AliceBot.GetAnswer(args[i]));
             }
 
             Contact contact = new Contact();
