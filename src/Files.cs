@@ -10,7 +10,7 @@ namespace DataLib
         /// </summary>
         public static void AddContactsToFile(DataLib.Contacts MyContacts)
         {
-            StreamWriter SW = new StreamWriter(@".\Contacts.xml");
+            using StreamWriter SW = new StreamWriter(@".\Contacts.xml");
             XmlSerializer XS = new XmlSerializer(typeof(DataLib.Contacts));
             XS.Serialize(SW, MyContacts);
             SW.Close();
@@ -23,7 +23,7 @@ namespace DataLib
         /// </summary>
         public static Contacts ReadContacts()
         {
-            Stream MyStream = new FileStream(@".\Contacts.xml", FileMode.Open, FileAccess.Read, FileShare.None);
+            using Stream MyStream = new FileStream(@".\Contacts.xml", FileMode.Open, FileAccess.Read, FileShare.None);
             XmlSerializer XS = new XmlSerializer(typeof(DataLib.Contacts));
             DataLib.Contacts MyContacts = (Contacts)XS.Deserialize(MyStream);
             MyStream.Close();

@@ -33,6 +33,9 @@ namespace DataLib.Tests
         [Fact]
         public void ContactsFileGivesTheContactsBackUntilDeleted()
         {
+            File.WriteAllText(@".\Contacts.xml", "<Contacts><C>");
+            Assert.Throws<InvalidOperationException>(() => Files.ReadContacts());
+
             Contacts book = new Contacts();
             Contact sam = new Contact();
             sam.Name = "Sam";
