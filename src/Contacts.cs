@@ -11,13 +11,14 @@ namespace DataLib
         public Contact[] C = new Contact[50];
         /// <summary>
         /// Private, so XmlSerializer does not save it. After reading from the file the count
-        /// restarts at 0, and the next AddContact overwrites slot 0.
+        /// restarts at 0, and AddContact moves it past the slots already filled.
         /// </summary>
         private byte t = 0;
 
         public void AddContact(DataLib.Contact MyContact)
         {
             // Adding a 51st contact throws IndexOutOfRangeException.
+            while (C[t] != null) t++;
             C[t] = MyContact;
             t++;
         }

@@ -43,7 +43,13 @@ namespace DataLib.Tests
             book.AddContact(sam);
 
             Files.AddContactsToFile(book);
-            Assert.Equal("sam@example.com", Files.ReadContacts()["Sam"].Email);
+            Contacts read = Files.ReadContacts();
+            Assert.Equal("sam@example.com", read["Sam"].Email);
+            Contact ann = new Contact();
+            ann.Name = "Ann";
+            read.AddContact(ann);
+            Assert.Equal("sam@example.com", read["Sam"].Email);
+            Assert.Same(ann, read["Ann"]);
 
             Files.DeleteContacts();
             Assert.Throws<FileNotFoundException>(() => Files.ReadContacts());
