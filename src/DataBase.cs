@@ -309,8 +309,7 @@ namespace DataLib
         }
 
         /// <summary>
-        /// A missing key returns null rather than throwing, so the catch message is not returned
-        /// for unknown keys.
+        /// An unknown key gets "I dont know the meaning of" and the key.
         /// </summary>
         public static string GetVHFavorite(string input)
         {
@@ -319,7 +318,7 @@ namespace DataLib
 
             try
             {
-                return (string)MyVHFavorite[input];
+                return (string)MyVHFavorite[input] ?? "I dont know the meaning of " + input;
             }
             catch
             {

@@ -62,7 +62,7 @@ namespace DataLib.Tests
             Assert.Equal("My name is Alice", DataBase.GetVHInfo("name"));
             Assert.Equal("I dont know the meaning of your sentence Sorry", DataBase.GetVHInfo("colour"));
             Assert.Equal("My favorite food is bolts", DataBase.GetVHFavorite("food"));
-            Assert.Null(DataBase.GetVHFavorite("colour"));
+            Assert.Equal("I dont know the meaning of colour", DataBase.GetVHFavorite("colour"));
         }
 
         [Fact]
