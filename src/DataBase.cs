@@ -79,7 +79,7 @@ namespace DataLib
                     URL = URL + input[index3];
                     index3++;
 
-                    if (index3 > input.Length)
+                    if (index3 >= input.Length)
                     {
                         break;
                     }
@@ -131,7 +131,7 @@ namespace DataLib
         {
             try
             {
-                WebClient client = new WebClient();
+                using WebClient client = new WebClient();
                 string source = client.DownloadString(URL);
                 client.Dispose();
                 return source;
