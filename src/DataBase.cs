@@ -291,18 +291,18 @@ namespace DataLib
         /// </summary>
         public static string GetVHInfo(string input)
         {
-            Hashtable MyVHshit = new Hashtable();
-            MyVHshit.Add("name", "My name is "+ VHFirstName);
-            MyVHshit.Add("age", "Cant tell you Its personal");
-            MyVHshit.Add("job", "My job is talk with people");
-            MyVHshit.Add("interest", "I like to entertain peoples");
-            MyVHshit.Add("gender", "I am female");
-            MyVHshit.Add("sex", "I am female");
-            MyVHshit.Add("source", "My source is closed");
+            Hashtable MyVHInfo = new Hashtable();
+            MyVHInfo.Add("name", "My name is "+ VHFirstName);
+            MyVHInfo.Add("age", "Cant tell you Its personal");
+            MyVHInfo.Add("job", "My job is talk with people");
+            MyVHInfo.Add("interest", "I like to entertain peoples");
+            MyVHInfo.Add("gender", "I am female");
+            MyVHInfo.Add("sex", "I am female");
+            MyVHInfo.Add("source", "My source is closed");
 
-            if ((string)MyVHshit[input] != null)
+            if ((string)MyVHInfo[input] != null)
             {
-                return (string)MyVHshit[input];
+                return (string)MyVHInfo[input];
             }
             else
                 return "I dont know the meaning of your sentence Sorry";
@@ -332,16 +332,16 @@ namespace DataLib
         /// </summary>
         public static string GetPCInfo(string input)
         {
-            Hashtable MyPCshit = new Hashtable();
-            MyPCshit.Add("clock", "It's " + DateTime.Now.ToShortTimeString());
-            MyPCshit.Add("time", "It's " + DateTime.Now.ToLongTimeString());
-            MyPCshit.Add("date", "Today is " + DateTime.Now.ToShortDateString());
-            MyPCshit.Add("full date", "Today is " + DateTime.Now.ToLongDateString());
-            MyPCshit.Add("source", "My source is closed");
+            Hashtable MyPCInfo = new Hashtable();
+            MyPCInfo.Add("clock", "It's " + DateTime.Now.ToShortTimeString());
+            MyPCInfo.Add("time", "It's " + DateTime.Now.ToLongTimeString());
+            MyPCInfo.Add("date", "Today is " + DateTime.Now.ToShortDateString());
+            MyPCInfo.Add("full date", "Today is " + DateTime.Now.ToLongDateString());
+            MyPCInfo.Add("source", "My source is closed");
 
-            if ((string)MyPCshit[input] != null)
+            if ((string)MyPCInfo[input] != null)
             {
-                return (string)MyPCshit[input];
+                return (string)MyPCInfo[input];
             }
             else
                 return "I dont know the meaning of your sentence Sorry";
