@@ -157,7 +157,7 @@ namespace DataLib
         /// </summary>
         private static string Convert(string input)
         {
-            string URL = "";
+            string Text = "";
             int index;
             char[] Wikicon = input.ToCharArray();
             for (index = 0; index < Wikicon.Length; index++)
@@ -168,7 +168,7 @@ namespace DataLib
                 }
             }
             
-            for (int i = index; URL.Length <= 100 || Wikicon[i] != '.'; )
+            for (int i = index; Text.Length <= 100 || Wikicon[i] != '.'; )
             {
                 if (i >= input.Length)
                 {
@@ -225,7 +225,7 @@ namespace DataLib
                 }
                 else
                 {
-                    URL = URL + Wikicon[i];
+                    Text = Text + Wikicon[i];
                     i++;
                     if (i >= Wikicon.Length)
                     {
@@ -233,7 +233,7 @@ namespace DataLib
                     }
                 }
             }
-            return URL;
+            return Text;
         }
 
         private static string ToStringFromChar(char[] input)
