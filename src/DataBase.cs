@@ -104,16 +104,16 @@ namespace DataLib
         private static string getWikiSource(string Subject)
         {
             string st = "";
-            char[] common = Subject.ToCharArray();
-            for (int i = 0; i < common.Length; i++)
+            char[] chars = Subject.ToCharArray();
+            for (int i = 0; i < chars.Length; i++)
             {
-                if(common[i] == ' ')
+                if(chars[i] == ' ')
                 {
                     st = st + '_';
                 }
                 else
                 {
-                    st = st + common[i];
+                    st = st + chars[i];
                 }
             }
             string result = getPageSource("http://en.wikipedia.org/wiki/" + st);
