@@ -323,7 +323,7 @@ namespace DataLib
             catch
             {
                 return "I dont know the meaning of " + input;
-            }finally{}
+            }
         }
 
         /// <summary>
