@@ -13,14 +13,14 @@ namespace DataLib
         /// Private, so XmlSerializer does not save it. After reading from the file the count
         /// restarts at 0, and AddContact moves it past the slots already filled.
         /// </summary>
-        private byte t = 0;
+        private byte count = 0;
 
         public void AddContact(DataLib.Contact MyContact)
         {
             // Adding a 51st contact throws IndexOutOfRangeException.
-            while (C[t] != null) t++;
-            C[t] = MyContact;
-            t++;
+            while (C[count] != null) count++;
+            C[count] = MyContact;
+            count++;
         }
 
         /// <summary>
